@@ -11,6 +11,14 @@ namespace Dbasic {
 
       private object[] localVars;
 
+      // Every log is written and read with the invariant culture.
+      public static System.Globalization.CultureInfo cul = System.Globalization.CultureInfo.InvariantCulture;
+      // Scale of the table columns' widths: the forms are laid out in pixels at 96 DPI, so 1.
+      public double fixX = 1;
+      public bool autoScale;
+      public delegate string del0();
+      public delegate string del2(string index, string value);
+
       public System.Drawing.Color transColor = System.Drawing.Color.Violet;
       public System.Drawing.SolidBrush foreBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Violet);
       public System.Collections.Hashtable htSubs = new System.Collections.Hashtable();
@@ -177,10 +185,11 @@ namespace Dbasic {
             tdRunning = System.Threading.Thread.CurrentThread;
             b4pdir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
             cPPC = "true";
-            // CodeBase is a URI. On the desktop, GetDirectoryName leaves a "file:\" prefix, which
-            // is cut off here; only then is cPPC set to false, unless the platform is WinCE.
-            if (b4pdir.StartsWith(@"file:\")) {
-               b4pdir = b4pdir.Remove(0, 6);
+            // CodeBase is a URI. On the desktop, GetDirectoryName leaves a "file:\" prefix (on
+            // Mono under Linux "file:"), which is cut off here; only then is cPPC set to false,
+            // unless the platform is WinCE.
+            if (b4pdir.StartsWith("file:")) {
+               b4pdir = b4pdir.Remove(0, b4pdir.StartsWith(@"file:\") ? 6 : 5);
                if (System.Environment.OSVersion.Platform != System.PlatformID.WinCE)
                   cPPC = "false";
             }
@@ -331,13 +340,13 @@ namespace Dbasic {
             maxVal = (var__main_r == "" ? 0.0 : double.Parse(var__main_r, cul));
             curVal = (var__main_i == "" ? 0.0 : double.Parse(var__main_i, cul));
             // The loop runs while i is at most r, so indexes 0..r are included. i is read back
-            // from its string form before each increment, so each pass parses and re-formats the
+            // from its string form after each increment, so each pass parses and re-formats the
             // counter.
             while (curVal <= maxVal) {
                var__main_seznam = ((string)__main_table2.GetCell("Flotila", ((int)(var__main_i == "" ? 0.0 : double.Parse(var__main_i, cul))), true));
                __main_combobox1.Items.Add((object)var__main_seznam);
-               curVal = (var__main_i == "" ? 0.0 : double.Parse(var__main_i, cul));
                var__main_i = ((curVal + 1)).ToString(cul);
+               curVal = (var__main_i == "" ? 0.0 : double.Parse(var__main_i, cul));
             }
             // Set.ini holds the chosen vehicle's data-file name on its first line. If the file is
             // empty, the name becomes the "@eof@" marker, and that is then used as a file name
@@ -412,8 +421,8 @@ namespace Dbasic {
                // The running total is parsed and re-formatted with cul on every pass, so it
                // travels between subs as a string in var__main_value1.
                var__main_value1 = (((var__main_value1 == "" ? 0.0 : double.Parse(var__main_value1, cul)) + (((double)__main_table1.GetCell("Spotřeba", ((int)(var__main_i == "" ? 0.0 : double.Parse(var__main_i, cul))), false)))).ToString(cul));
-               curVal = (var__main_i == "" ? 0.0 : double.Parse(var__main_i, cul));
                var__main_i = ((curVal + 1)).ToString(cul);
+               curVal = (var__main_i == "" ? 0.0 : double.Parse(var__main_i, cul));
             }
 
             returnVal = "";
