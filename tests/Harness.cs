@@ -20,13 +20,22 @@ namespace Tests
 			File.WriteAllText(Path.Combine(Dir, file), lines.Length == 0 ? "" : string.Join("\n", lines) + "\n");
 		}
 
+		// A fleet of one vehicle, selected, with that log.
+		public static void OneVehicle(params string[] log)
+		{
+			Write("Auto.csv", "Octavia.csv");
+			Write("Set.ini", "Octavia.csv");
+			Write("Octavia.csv", log);
+		}
+
 		public static string[] Lines(string file)
 		{
 			return File.ReadAllLines(Path.Combine(Dir, file));
 		}
 
 		// Starts the real program on its own STA thread, runs script from the first
-		// Application.Idle and ends the program through Menu > Konec. What the script saw is
+		// Application.Idle and ends the program through Menu > Konec, unless it has quit
+		// already. What the script saw is
 		// asserted by the caller once the thread has ended; a dialog left open fails the run.
 		public static b4p Run(Action<b4p> script)
 		{
@@ -47,7 +56,8 @@ namespace Tests
 					{
 						failure = e;
 					}
-					Click(program, "__main_menu5");
+					if (!program.quitFlag)
+						Click(program, "__main_menu5");
 				};
 				Application.Idle += idle;
 				new b4p(new string[0]);
