@@ -341,9 +341,8 @@ xx9 = (ReferenceEquals(xx10,null) ? "@eof@" : xx10);
 			((StreamWriter)htStreams["_main_c2"]).WriteLine("<td><b>Datum</b>&nbsp; &nbsp;</td> <td><b>Stanice</b>&nbsp; &nbsp;</td> <td><b>CCS</b>&nbsp; &nbsp;</td> <td><b>Tachometr</b>&nbsp; &nbsp;</td> <td><b>Objem</b>&nbsp; &nbsp;</td> <td><b>Platba</b>&nbsp; &nbsp;</td> <td><b>Cena</b>&nbsp; &nbsp;</td> <td><b>Spotřeba</b>&nbsp; &nbsp;</td> <td><b>Dojezd</b></td>");
 			((StreamWriter)htStreams["_main_c2"]).WriteLine("</tr>");
 			var__main_i = "0";
-			// The loop runs to var__main_r, which this method never sets; it relies on a value
-			// left by an earlier action, so the export can stop short or reach past the rows just
-			// loaded.
+			// The loop runs to var__main_r, the last index of the rows just loaded.
+			var__main_r = (__main_table1.dataTable.DefaultView.Count - 1).ToString(cul);
 			while (Val(var__main_i)<=Val(var__main_r))
 			{
 				var__main_datum = (string)__main_table1.GetCell("Datum", (int)Val(var__main_i), true);

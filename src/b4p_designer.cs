@@ -1728,8 +1728,8 @@ namespace Dbasic
 			__main_menu14 = new EnhancedControls.CEnhancedMenu(this);
 			__main_menu14.name = "__main_menu14";
 			__main_menu14.Text = "Editovat záznam";
-			// "Editovat záznam" starts disabled, while "Smazat záznam" next to it starts enabled.
-			__main_menu14.Enabled = false;
+			// "Editovat záznam" starts enabled, like "Smazat záznam" next to it.
+			__main_menu14.Enabled = true;
 			__main_menu14.Checked = false;
 			__main_menu14.AddToObject("__main_menu13");
 			__main_menu14.AddEvents();

@@ -77,6 +77,9 @@ namespace Dbasic.EnhancedControls
 		// the columns are those of AddCol, so it passes false for both flags.
 		public void LoadCSV(string file, char separator, bool header, bool addColumns)
 		{
+			// Mono's grid, shown and bound to an empty table that then gets rows, no longer
+			// follows its current cell and scrolls past the first row: the rows come in unbound.
+			DataSource = null;
 			using (StreamReader reader = new StreamReader(Path.Combine(program.b4pdir, file), Encoding.UTF8))
 			{
 				string line;
@@ -92,9 +95,6 @@ namespace Dbasic.EnhancedControls
 					dataTable.Rows.Add(row);
 				}
 			}
-			// Mono's grid, cleared and refilled while shown, shows only the last row until it is
-			// bound anew.
-			DataSource = null;
 			DataSource = dataTable;
 		}
 
