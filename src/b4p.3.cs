@@ -374,6 +374,12 @@ xx9 = (ReferenceEquals(xx10,null) ? "@eof@" : xx10);
 		}
 		catch(Exception ex)
 		{
+			// A failed export closes its writer and frees its key, so that later saves can add it.
+			if (htStreams.Contains("_main_c2"))
+			{
+				((IStream)htStreams["_main_c2"]).Close();
+				htStreams.Remove("_main_c2");
+			}
 			ShowError(ex, "_main_menu16_click");
 			return "";
 		}
