@@ -8,10 +8,8 @@ namespace Dbasic
 		//- události
 		private string __main_click_click()
 		{
-			// These hold text read from Set.ini and the number format, and are assigned before
-			// use.
+			// The text read from Set.ini, assigned before use.
 			string _line = "";
-			string _format = "";
 			try {
 			// The stream is registered in htStreams under a fixed key so it can be found and
 			// closed below. If an earlier run left that key behind, Add throws and the handler
@@ -42,21 +40,17 @@ namespace Dbasic
 			// empty var__main_y reads row 0. Consumption and distance both depend on this previous
 			// reading.
 			var__main_posledni = (string)__main_table1.GetCell("Tachometr", (int)(var__main_y == "" ? 0d : double.Parse(var__main_y, cul)), true);
-			// "N1" lowercases to "n1", whose first character is never 'd', so the non-integer
-			// branch always runs and results show one decimal with group separators in culture
-			// cul.
-			_format = "N1".ToLower(cul);
+			// "N1" shows the results with one decimal and group separators in culture cul.
 			// Consumption is litres per 100 km driven since the previous odometer reading: fuel /
 			// (odometer - previous) * 100. For example, 40 litres over 52300 - 51800 = 500 km
 			// gives 8.0. If the odometer equals the previous reading, double division gives
 			// Infinity or NaN rather than throwing, and that text is shown as it is.
-			var__main_spotreba = _format[0] != 'd' ? ((var__main_palivo == "" ? 0d : double.Parse(var__main_palivo, cul)) / ((var__main_tachometr == "" ? 0d : double.Parse(var__main_tachometr, cul)) - (var__main_posledni == "" ? 0d : double.Parse(var__main_posledni, cul))) * 100d).ToString(_format, cul) : ((int)((var__main_palivo == "" ? 0d : double.Parse(var__main_palivo, cul)) / ((var__main_tachometr == "" ? 0d : double.Parse(var__main_tachometr, cul)) - (var__main_posledni == "" ? 0d : double.Parse(var__main_posledni, cul))) * 100d)).ToString(_format, cul);
+			var__main_spotreba = ((var__main_palivo == "" ? 0d : double.Parse(var__main_palivo, cul)) / ((var__main_tachometr == "" ? 0d : double.Parse(var__main_tachometr, cul)) - (var__main_posledni == "" ? 0d : double.Parse(var__main_posledni, cul))) * 100d).ToString("N1", cul);
 			__main_label18.Text = var__main_spotreba;
-			_format = "N1".ToLower(cul);
 			// Price per litre is payment / fuel, for example 1450 / 40 = 36.25, shown as 36.3.
 			// With fuel empty or zero the divisor is 0, so the result is Infinity or NaN rather
 			// than an exception.
-			var__main_cena = _format[0] != 'd' ? ((var__main_platba == "" ? 0d : double.Parse(var__main_platba, cul)) / (var__main_palivo == "" ? 0d : double.Parse(var__main_palivo, cul))).ToString(_format, cul) : ((int)((var__main_platba == "" ? 0d : double.Parse(var__main_platba, cul)) / (var__main_palivo == "" ? 0d : double.Parse(var__main_palivo, cul)))).ToString(_format, cul);
+			var__main_cena = ((var__main_platba == "" ? 0d : double.Parse(var__main_platba, cul)) / (var__main_palivo == "" ? 0d : double.Parse(var__main_palivo, cul))).ToString("N1", cul);
 			__main_label17.Text = var__main_cena;
 			// Distance is the raw difference, formatted without N1, so it has no rounding and no
 			// group separators, for example 500. It is negative if the odometer entry is below the

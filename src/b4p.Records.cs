@@ -309,12 +309,10 @@ public partial class b4p
 		try
 		{
 			htStreams.Add("_main_c5", new CStreamReader(Path.Combine(b4pdir,"Set.ini"), System.Text.Encoding.UTF8));
-var xx9="";
-var xx10=((StreamReader)htStreams["_main_c5"]).ReadLine();
-// ReadLine returns null at end of file; "@eof@" takes its place, so an empty Set.ini makes the
-// code look for a log file named "@eof@".
-xx9 = (ReferenceEquals(xx10,null) ? "@eof@" : xx10);
-			var__main_m =xx9;
+			string line = ((StreamReader)htStreams["_main_c5"]).ReadLine();
+			// ReadLine returns null at end of file; "@eof@" takes its place, so an empty Set.ini
+			// makes the code look for a log file named "@eof@".
+			var__main_m = line == null ? "@eof@" : line;
 			if (htStreams.Contains("_main_c5"))
 			{
 				((IStream)htStreams["_main_c5"]).Close();
@@ -396,10 +394,8 @@ xx9 = (ReferenceEquals(xx10,null) ? "@eof@" : xx10);
 			__main_table1.dataTable.DefaultView[(int)Val(var__main_vyber)].Delete();
 			__main_table1.dataTable.AcceptChanges();
 			htStreams.Add("_main_c5", new CStreamReader(Path.Combine(b4pdir,"Set.ini"), System.Text.Encoding.UTF8));
-var xx12="";
-var xx13=((StreamReader)htStreams["_main_c5"]).ReadLine();
-xx12 = (ReferenceEquals(xx13,null) ? "@eof@" : xx13);
-			var__main_m =xx12;
+			string line = ((StreamReader)htStreams["_main_c5"]).ReadLine();
+			var__main_m = line == null ? "@eof@" : line;
 			if (htStreams.Contains("_main_c5"))
 			{
 				((IStream)htStreams["_main_c5"]).Close();
@@ -421,13 +417,10 @@ xx12 = (ReferenceEquals(xx13,null) ? "@eof@" : xx13);
 				__main_table1.LoadCSV(var__main_m, ";"[0], bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul)));
 			}
 			((del0)htSubs["_" + Other.FixRuntimeControlName("Vypocet_Spot", "main").ToLower(cul)])();
-var xx14="";
-string xx15="N1".ToLower(cul);
-xx14 = xx15;
-			// Average of var__main_value1 over var__main_r rows, formatted with "n1" to one
-			// decimal; the 'd' branch is only taken for integer formats. If var__main_r is "0" the
-			// division gives Infinity or NaN rather than throwing.
-			var__main_value2 = (xx15[0]!='d' ? (Val(var__main_value1)/Val(var__main_r)).ToString(xx14, cul) : ((int)(Val(var__main_value1)/Val(var__main_r))).ToString(xx14, cul));
+			// Average of var__main_value1 over var__main_r rows, formatted with "N1" to one
+			// decimal. If var__main_r is "0" the division gives Infinity or NaN rather than
+			// throwing.
+			var__main_value2 = (Val(var__main_value1)/Val(var__main_r)).ToString("N1", cul);
 			__main_label2.Text = var__main_value2;
 			return "";
 		}

@@ -304,7 +304,6 @@ namespace Dbasic {
          double maxVal;
          double curVal;
          string returnVal;
-         string var__main_vrac;
 
          try {
             __main_form1.show();
@@ -379,7 +378,7 @@ namespace Dbasic {
             // Vypocet_Spot, r is the row count minus one, so 5 rows summing to 30 give 30 / 4 =
             // 7.5, shown as "7.5" by the N1 format. With one row r is 0, and the division yields
             // Infinity or NaN rather than throwing.
-            var__main_value2 = ((((var__main_value1 == "" ? 0.0 : double.Parse(var__main_value1, cul)) / ((var__main_r == "" ? 0.0 : double.Parse(var__main_r, cul))))).ToString(var__main_vrac = "N1".ToLower(cul), cul));
+            var__main_value2 = ((((var__main_value1 == "" ? 0.0 : double.Parse(var__main_value1, cul)) / ((var__main_r == "" ? 0.0 : double.Parse(var__main_r, cul))))).ToString("N1", cul));
             __main_label2.Text = var__main_value2;
 
             returnVal = "";
@@ -515,7 +514,6 @@ namespace Dbasic {
       private string __main_menu6_click() {
          string tempStr;
          string returnVal;
-         string var__main_vrac;
 
          try {
             var__main_datum = __main_calendar1.Value.ToString(dateFormat, cul);
@@ -559,7 +557,7 @@ namespace Dbasic {
             }
             ((b4p.del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vypocet_Spot", "main").ToLower(cul)])();
 
-            var__main_value2 = ((((var__main_value1 == "" ? 0.0 : double.Parse(var__main_value1, cul)) / ((var__main_r == "" ? 0.0 : double.Parse(var__main_r, cul))))).ToString(var__main_vrac = "N1".ToLower(cul), cul));
+            var__main_value2 = ((((var__main_value1 == "" ? 0.0 : double.Parse(var__main_value1, cul)) / ((var__main_r == "" ? 0.0 : double.Parse(var__main_r, cul))))).ToString("N1", cul));
             __main_label2.Text = var__main_value2;
             __main_form2.close();
             // These fields are cleared after saving. The values just written were read from
@@ -580,7 +578,6 @@ namespace Dbasic {
 //===============================================Sub Combobox1_SelectionChanged(Byval Index,Byval Value)
       private string __main_combobox1_selectionchanged(string var__main_index, string var__main_value) {
          string returnVal;
-         string var__main_vrac;
 
          try {
             var__main_m = ((__main_combobox1.Text));
@@ -602,7 +599,7 @@ namespace Dbasic {
             }
             ((b4p.del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vypocet_Spot", "main").ToLower(cul)])();
 
-            var__main_value2 = ((((var__main_value1 == "" ? 0.0 : double.Parse(var__main_value1, cul)) / ((var__main_r == "" ? 0.0 : double.Parse(var__main_r, cul))))).ToString(var__main_vrac = "N1".ToLower(cul), cul));
+            var__main_value2 = ((((var__main_value1 == "" ? 0.0 : double.Parse(var__main_value1, cul)) / ((var__main_r == "" ? 0.0 : double.Parse(var__main_r, cul))))).ToString("N1", cul));
             __main_label2.Text = var__main_value2;
 
             returnVal = "";
