@@ -236,7 +236,7 @@ public partial class b4p
 			// A vehicle file is created only if it does not already exist; opening a writer with
 			// append false and closing it at once leaves an empty file. An existing log is never
 			// truncated.
-			if (File.Exists(Path.Combine(b4pdir,var__main_nazev)).ToString(cul).ToLower(cul)=="true")
+			if (File.Exists(Path.Combine(b4pdir,var__main_nazev)))
 			{
 				var__main_nic = "0";
 			}
@@ -272,7 +272,7 @@ public partial class b4p
 			}
 			else
 			{
-				__main_table2.LoadCSV("Auto.csv", ";"[0], bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul)));
+				__main_table2.LoadCSV("Auto.csv", ';', false, false);
 			}
 			__main_combobox1.Items.Clear();
 			var__main_r = (__main_table2.dataTable.DefaultView.Count - 1).ToString(cul);
@@ -331,7 +331,7 @@ public partial class b4p
 			}
 			else
 			{
-				__main_table1.LoadCSV(var__main_m, ";"[0], bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul)));
+				__main_table1.LoadCSV(var__main_m, ';', false, false);
 			}
 			htStreams.Add("_main_c2", new CStreamWriter(Path.Combine(b4pdir,"print.htm"), false, System.Text.Encoding.UTF8));
 			((StreamWriter)htStreams["_main_c2"]).WriteLine("<table>");
@@ -404,7 +404,7 @@ public partial class b4p
 			}
 			// The table is saved before it is cleared and reloaded; changing this order would
 			// reload the file with the deleted row still in it.
-			__main_table1.SaveCSV(var__main_m, ";"[0], bool.Parse("false".ToLower(cul)));
+			__main_table1.SaveCSV(var__main_m, ';', false);
 			__main_combobox1.Text = var__main_m;
 			__main_table1.dataTable.Clear();
 			__main_table1.dataTable.AcceptChanges();
@@ -414,7 +414,7 @@ public partial class b4p
 			}
 			else
 			{
-				__main_table1.LoadCSV(var__main_m, ";"[0], bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul)));
+				__main_table1.LoadCSV(var__main_m, ';', false, false);
 			}
 			((del0)htSubs["_" + Other.FixRuntimeControlName("Vypocet_Spot", "main").ToLower(cul)])();
 			// Average of var__main_value1 over var__main_r rows, formatted with "N1" to one

@@ -320,7 +320,7 @@ namespace Dbasic {
             __main_table1.AddCol(typeof(double), "Dojezd", (int)((55.0 * fixX)), false);
 
             __main_table2.AddCol(typeof(string), "Flotila", (int)((146.0 * fixX)), false);
-            __main_table2.ColumnHeadersVisible = bool.Parse("false".ToLower(cul));
+            __main_table2.ColumnHeadersVisible = false;
 
             __main_table2.dataTable.Clear();
             __main_table2.dataTable.AcceptChanges();
@@ -329,7 +329,7 @@ namespace Dbasic {
             if (new System.IO.FileInfo(System.IO.Path.Combine(b4pdir, "Auto.csv")).Length < 5.0) {
                var__main_nic = "0";
             } else {
-               __main_table2.LoadCSV("Auto.csv", ';', bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul)));
+               __main_table2.LoadCSV("Auto.csv", ';', false, false);
             }
             // r is the last row index, so with an empty fleet it is "-1" and the loop below adds
             // nothing to the combo box. r is shared with the consumption average; Vypocet_Spot
@@ -370,7 +370,7 @@ namespace Dbasic {
             if (new System.IO.FileInfo(System.IO.Path.Combine(b4pdir, var__main_m)).Length < 5.0) {
                var__main_nic = "0";
             } else {
-               __main_table1.LoadCSV(var__main_m, ';', bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul)));
+               __main_table1.LoadCSV(var__main_m, ';', false, false);
             }
             ((b4p.del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vypocet_Spot", "main").ToLower(cul)])();
 
@@ -500,7 +500,7 @@ namespace Dbasic {
             if (new System.IO.FileInfo(System.IO.Path.Combine(b4pdir, "Auto.csv")).Length < 5.0) {
                var__main_nic = "0";
             } else {
-               __main_table2.LoadCSV("Auto.csv", ';', bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul)));
+               __main_table2.LoadCSV("Auto.csv", ';', false, false);
             }
 
             return "";
@@ -553,7 +553,7 @@ namespace Dbasic {
             if (new System.IO.FileInfo(System.IO.Path.Combine(b4pdir, var__main_m)).Length < 5.0) {
                var__main_nic = "0";
             } else {
-               __main_table1.LoadCSV(var__main_m, ';', bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul)));
+               __main_table1.LoadCSV(var__main_m, ';', false, false);
             }
             ((b4p.del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vypocet_Spot", "main").ToLower(cul)])();
 
@@ -595,7 +595,7 @@ namespace Dbasic {
             if (new System.IO.FileInfo(System.IO.Path.Combine(b4pdir, var__main_m)).Length < 5.0) {
                var__main_nic = "0";
             } else {
-               __main_table1.LoadCSV(var__main_m, ';', bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul)));
+               __main_table1.LoadCSV(var__main_m, ';', false, false);
             }
             ((b4p.del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vypocet_Spot", "main").ToLower(cul)])();
 
