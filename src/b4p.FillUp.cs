@@ -74,11 +74,11 @@ namespace Dbasic
 		private string __main_form2_show()
 		{
 			try {
-			((Control)__main_combobox2).Text = "";
-			((Control)__main_button45).Text = "0";
-			((Control)__main_button46).Text = "0";
-			((Control)__main_button47).Text = "0";
-			((Control)__main_button48).Text = "0";
+			__main_combobox2.Text = "";
+			__main_button45.Text = "0";
+			__main_button46.Text = "0";
+			__main_button47.Text = "0";
+			__main_button48.Text = "0";
 			// The three result labels go back to "0", matching what the click handler shows when
 			// no data file exists yet.
 			__main_label17.Text = "0";
@@ -103,10 +103,10 @@ namespace Dbasic
 			// one of the four totals copied into its editable buttons 53 to 56, so editing starts
 			// from the current values.
 			__main_form4.show();
-			((Control)__main_button53).Text = ((Control)__main_button45).Text;
-			((Control)__main_button54).Text = ((Control)__main_button46).Text;
-			((Control)__main_button55).Text = ((Control)__main_button47).Text;
-			((Control)__main_button56).Text = ((Control)__main_button48).Text;
+			__main_button53.Text = __main_button45.Text;
+			__main_button54.Text = __main_button46.Text;
+			__main_button55.Text = __main_button47.Text;
+			__main_button56.Text = __main_button48.Text;
 			return "";
 			}
 			catch (Exception e) {
@@ -120,10 +120,10 @@ namespace Dbasic
 			try {
 			// Same as row 1: every row opens the same form with all four totals copied.
 			__main_form4.show();
-			((Control)__main_button53).Text = ((Control)__main_button45).Text;
-			((Control)__main_button54).Text = ((Control)__main_button46).Text;
-			((Control)__main_button55).Text = ((Control)__main_button47).Text;
-			((Control)__main_button56).Text = ((Control)__main_button48).Text;
+			__main_button53.Text = __main_button45.Text;
+			__main_button54.Text = __main_button46.Text;
+			__main_button55.Text = __main_button47.Text;
+			__main_button56.Text = __main_button48.Text;
 			return "";
 			}
 			catch (Exception e) {
@@ -137,10 +137,10 @@ namespace Dbasic
 			try {
 			// Same as row 1: every row opens the same form with all four totals copied.
 			__main_form4.show();
-			((Control)__main_button53).Text = ((Control)__main_button45).Text;
-			((Control)__main_button54).Text = ((Control)__main_button46).Text;
-			((Control)__main_button55).Text = ((Control)__main_button47).Text;
-			((Control)__main_button56).Text = ((Control)__main_button48).Text;
+			__main_button53.Text = __main_button45.Text;
+			__main_button54.Text = __main_button46.Text;
+			__main_button55.Text = __main_button47.Text;
+			__main_button56.Text = __main_button48.Text;
 			return "";
 			}
 			catch (Exception e) {
@@ -154,10 +154,10 @@ namespace Dbasic
 			try {
 			// Same as row 1: every row opens the same form with all four totals copied.
 			__main_form4.show();
-			((Control)__main_button53).Text = ((Control)__main_button45).Text;
-			((Control)__main_button54).Text = ((Control)__main_button46).Text;
-			((Control)__main_button55).Text = ((Control)__main_button47).Text;
-			((Control)__main_button56).Text = ((Control)__main_button48).Text;
+			__main_button53.Text = __main_button45.Text;
+			__main_button54.Text = __main_button46.Text;
+			__main_button55.Text = __main_button47.Text;
+			__main_button56.Text = __main_button48.Text;
 			return "";
 			}
 			catch (Exception e) {
@@ -172,7 +172,7 @@ namespace Dbasic
 			// Clears only total 1 to an empty string. The keypad handlers treat "" as 0, so the
 			// next press starts again from zero.
 			try {
-			((Control)__main_button53).Text = "";
+			__main_button53.Text = "";
 			return "";
 			}
 			catch (Exception e) {
@@ -185,7 +185,7 @@ namespace Dbasic
 		{
 			// Clears total 2 to ""; the next keypad press counts from 0.
 			try {
-			((Control)__main_button54).Text = "";
+			__main_button54.Text = "";
 			return "";
 			}
 			catch (Exception e) {
@@ -198,7 +198,7 @@ namespace Dbasic
 		{
 			// Clears total 3 to ""; the next keypad press counts from 0.
 			try {
-			((Control)__main_button55).Text = "";
+			__main_button55.Text = "";
 			return "";
 			}
 			catch (Exception e) {
@@ -211,7 +211,7 @@ namespace Dbasic
 		{
 			// Clears total 4 to ""; the next keypad press counts from 0.
 			try {
-			((Control)__main_button56).Text = "";
+			__main_button56.Text = "";
 			return "";
 			}
 			catch (Exception e) {
@@ -227,9 +227,9 @@ namespace Dbasic
 			// The keypad adds the pressed button's own caption to row 1's total. For example, a
 			// total of "150" and a caption of "50" give "200". A caption that isn't a number in
 			// culture cul throws and goes to ShowError, leaving the total unchanged.
-			var__main_text1 = ((Control)__main_button53).Text;
-			var__main_text2 = ((Control)__main_button1).Text;
-			((Control)__main_button53).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button53.Text;
+			var__main_text2 = __main_button1.Text;
+			__main_button53.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -243,9 +243,9 @@ namespace Dbasic
 		{
 			try {
 			// Adds this button's caption to row 1's total (button53); "" counts as 0.
-			var__main_text1 = ((Control)__main_button53).Text;
-			var__main_text2 = ((Control)__main_button2).Text;
-			((Control)__main_button53).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button53.Text;
+			var__main_text2 = __main_button2.Text;
+			__main_button53.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -258,9 +258,9 @@ namespace Dbasic
 		private string __main_button3_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button53).Text;
-			var__main_text2 = ((Control)__main_button3).Text;
-			((Control)__main_button53).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button53.Text;
+			var__main_text2 = __main_button3.Text;
+			__main_button53.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -273,9 +273,9 @@ namespace Dbasic
 		private string __main_button4_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button53).Text;
-			var__main_text2 = ((Control)__main_button4).Text;
-			((Control)__main_button53).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button53.Text;
+			var__main_text2 = __main_button4.Text;
+			__main_button53.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -288,9 +288,9 @@ namespace Dbasic
 		private string __main_button5_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button53).Text;
-			var__main_text2 = ((Control)__main_button5).Text;
-			((Control)__main_button53).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button53.Text;
+			var__main_text2 = __main_button5.Text;
+			__main_button53.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -303,9 +303,9 @@ namespace Dbasic
 		private string __main_button6_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button53).Text;
-			var__main_text2 = ((Control)__main_button6).Text;
-			((Control)__main_button53).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button53.Text;
+			var__main_text2 = __main_button6.Text;
+			__main_button53.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -318,9 +318,9 @@ namespace Dbasic
 		private string __main_button7_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button53).Text;
-			var__main_text2 = ((Control)__main_button7).Text;
-			((Control)__main_button53).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button53.Text;
+			var__main_text2 = __main_button7.Text;
+			__main_button53.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -333,9 +333,9 @@ namespace Dbasic
 		private string __main_button8_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button53).Text;
-			var__main_text2 = ((Control)__main_button8).Text;
-			((Control)__main_button53).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button53.Text;
+			var__main_text2 = __main_button8.Text;
+			__main_button53.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -348,9 +348,9 @@ namespace Dbasic
 		private string __main_button9_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button53).Text;
-			var__main_text2 = ((Control)__main_button9).Text;
-			((Control)__main_button53).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button53.Text;
+			var__main_text2 = __main_button9.Text;
+			__main_button53.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -363,9 +363,9 @@ namespace Dbasic
 		private string __main_button10_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button53).Text;
-			var__main_text2 = ((Control)__main_button10).Text;
-			((Control)__main_button53).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button53.Text;
+			var__main_text2 = __main_button10.Text;
+			__main_button53.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -379,9 +379,9 @@ namespace Dbasic
 		{
 			try {
 			// Keys 15 to 24 add to row 2's total (button54), with the same rules as row 1.
-			var__main_text1 = ((Control)__main_button54).Text;
-			var__main_text2 = ((Control)__main_button15).Text;
-			((Control)__main_button54).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button54.Text;
+			var__main_text2 = __main_button15.Text;
+			__main_button54.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -394,9 +394,9 @@ namespace Dbasic
 		private string __main_button16_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button54).Text;
-			var__main_text2 = ((Control)__main_button16).Text;
-			((Control)__main_button54).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button54.Text;
+			var__main_text2 = __main_button16.Text;
+			__main_button54.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -409,9 +409,9 @@ namespace Dbasic
 		private string __main_button17_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button54).Text;
-			var__main_text2 = ((Control)__main_button17).Text;
-			((Control)__main_button54).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button54.Text;
+			var__main_text2 = __main_button17.Text;
+			__main_button54.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -424,9 +424,9 @@ namespace Dbasic
 		private string __main_button18_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button54).Text;
-			var__main_text2 = ((Control)__main_button18).Text;
-			((Control)__main_button54).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button54.Text;
+			var__main_text2 = __main_button18.Text;
+			__main_button54.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -439,9 +439,9 @@ namespace Dbasic
 		private string __main_button19_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button54).Text;
-			var__main_text2 = ((Control)__main_button19).Text;
-			((Control)__main_button54).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button54.Text;
+			var__main_text2 = __main_button19.Text;
+			__main_button54.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -454,9 +454,9 @@ namespace Dbasic
 		private string __main_button20_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button54).Text;
-			var__main_text2 = ((Control)__main_button20).Text;
-			((Control)__main_button54).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button54.Text;
+			var__main_text2 = __main_button20.Text;
+			__main_button54.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -469,9 +469,9 @@ namespace Dbasic
 		private string __main_button21_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button54).Text;
-			var__main_text2 = ((Control)__main_button21).Text;
-			((Control)__main_button54).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button54.Text;
+			var__main_text2 = __main_button21.Text;
+			__main_button54.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -484,9 +484,9 @@ namespace Dbasic
 		private string __main_button22_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button54).Text;
-			var__main_text2 = ((Control)__main_button22).Text;
-			((Control)__main_button54).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button54.Text;
+			var__main_text2 = __main_button22.Text;
+			__main_button54.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -499,9 +499,9 @@ namespace Dbasic
 		private string __main_button23_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button54).Text;
-			var__main_text2 = ((Control)__main_button23).Text;
-			((Control)__main_button54).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button54.Text;
+			var__main_text2 = __main_button23.Text;
+			__main_button54.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -514,9 +514,9 @@ namespace Dbasic
 		private string __main_button24_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button54).Text;
-			var__main_text2 = ((Control)__main_button24).Text;
-			((Control)__main_button54).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button54.Text;
+			var__main_text2 = __main_button24.Text;
+			__main_button54.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -530,9 +530,9 @@ namespace Dbasic
 		{
 			try {
 			// Keys 25 to 34 add to row 3's total (button55); an empty total starts from 0.
-			var__main_text1 = ((Control)__main_button55).Text;
-			var__main_text2 = ((Control)__main_button25).Text;
-			((Control)__main_button55).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button55.Text;
+			var__main_text2 = __main_button25.Text;
+			__main_button55.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -545,9 +545,9 @@ namespace Dbasic
 		private string __main_button26_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button55).Text;
-			var__main_text2 = ((Control)__main_button26).Text;
-			((Control)__main_button55).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button55.Text;
+			var__main_text2 = __main_button26.Text;
+			__main_button55.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -560,9 +560,9 @@ namespace Dbasic
 		private string __main_button27_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button55).Text;
-			var__main_text2 = ((Control)__main_button27).Text;
-			((Control)__main_button55).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button55.Text;
+			var__main_text2 = __main_button27.Text;
+			__main_button55.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -575,9 +575,9 @@ namespace Dbasic
 		private string __main_button28_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button55).Text;
-			var__main_text2 = ((Control)__main_button28).Text;
-			((Control)__main_button55).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button55.Text;
+			var__main_text2 = __main_button28.Text;
+			__main_button55.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -590,9 +590,9 @@ namespace Dbasic
 		private string __main_button29_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button55).Text;
-			var__main_text2 = ((Control)__main_button29).Text;
-			((Control)__main_button55).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button55.Text;
+			var__main_text2 = __main_button29.Text;
+			__main_button55.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -605,9 +605,9 @@ namespace Dbasic
 		private string __main_button30_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button55).Text;
-			var__main_text2 = ((Control)__main_button30).Text;
-			((Control)__main_button55).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button55.Text;
+			var__main_text2 = __main_button30.Text;
+			__main_button55.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -620,9 +620,9 @@ namespace Dbasic
 		private string __main_button31_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button55).Text;
-			var__main_text2 = ((Control)__main_button31).Text;
-			((Control)__main_button55).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button55.Text;
+			var__main_text2 = __main_button31.Text;
+			__main_button55.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -635,9 +635,9 @@ namespace Dbasic
 		private string __main_button32_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button55).Text;
-			var__main_text2 = ((Control)__main_button32).Text;
-			((Control)__main_button55).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button55.Text;
+			var__main_text2 = __main_button32.Text;
+			__main_button55.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -650,9 +650,9 @@ namespace Dbasic
 		private string __main_button33_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button55).Text;
-			var__main_text2 = ((Control)__main_button33).Text;
-			((Control)__main_button55).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button55.Text;
+			var__main_text2 = __main_button33.Text;
+			__main_button55.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -665,9 +665,9 @@ namespace Dbasic
 		private string __main_button34_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button55).Text;
-			var__main_text2 = ((Control)__main_button34).Text;
-			((Control)__main_button55).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button55.Text;
+			var__main_text2 = __main_button34.Text;
+			__main_button55.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -682,9 +682,9 @@ namespace Dbasic
 			try {
 			// Keys 35 to 39 add to row 4's total (button56). The result is written with
 			// ToString(cul) without a format, so fractional captions can build up long decimals.
-			var__main_text1 = ((Control)__main_button56).Text;
-			var__main_text2 = ((Control)__main_button35).Text;
-			((Control)__main_button56).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button56.Text;
+			var__main_text2 = __main_button35.Text;
+			__main_button56.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -697,9 +697,9 @@ namespace Dbasic
 		private string __main_button36_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button56).Text;
-			var__main_text2 = ((Control)__main_button36).Text;
-			((Control)__main_button56).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button56.Text;
+			var__main_text2 = __main_button36.Text;
+			__main_button56.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -712,9 +712,9 @@ namespace Dbasic
 		private string __main_button37_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button56).Text;
-			var__main_text2 = ((Control)__main_button37).Text;
-			((Control)__main_button56).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button56.Text;
+			var__main_text2 = __main_button37.Text;
+			__main_button56.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -727,9 +727,9 @@ namespace Dbasic
 		private string __main_button38_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button56).Text;
-			var__main_text2 = ((Control)__main_button38).Text;
-			((Control)__main_button56).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button56.Text;
+			var__main_text2 = __main_button38.Text;
+			__main_button56.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {
@@ -742,9 +742,9 @@ namespace Dbasic
 		private string __main_button39_click()
 		{
 			try {
-			var__main_text1 = ((Control)__main_button56).Text;
-			var__main_text2 = ((Control)__main_button39).Text;
-			((Control)__main_button56).Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
+			var__main_text1 = __main_button56.Text;
+			var__main_text2 = __main_button39.Text;
+			__main_button56.Text = ((var__main_text1 == "" ? 0d : double.Parse(var__main_text1, cul)) + (var__main_text2 == "" ? 0d : double.Parse(var__main_text2, cul))).ToString(cul);
 			return "";
 			}
 			catch (Exception e) {

@@ -135,7 +135,7 @@ public partial class b4p
 			__main_button48.Text = __main_button56.Text;
 			// Dates are stored as text in dateFormat with cul, the same pair used to parse them
 			// again in __main_menu14_click.
-			var__main_datum = new DateTime(__main_calendar1.Value.Ticks).ToString(dateFormat, cul);
+			var__main_datum = __main_calendar1.Value.ToString(dateFormat, cul);
 			var__main_stanice = __main_combobox2.Text;
 			var__main_ccs = __main_button45.Text;
 			var__main_tachometr = __main_button46.Text;
@@ -216,7 +216,7 @@ public partial class b4p
 			__main_label19.Text = var__main_dojezd;
 			// Parsing with dateFormat is the reverse of how __main_menu10_click stores the date; a
 			// stored date in any other format throws here and leaves the form half filled.
-			__main_calendar1.Value = new DateTime((long)Other.DateTimeParse(var__main_datum, dateFormat));
+			__main_calendar1.Value = new DateTime(Other.DateTimeParse(var__main_datum, dateFormat));
 			return "";
 		}
 		catch(Exception ex)

@@ -307,7 +307,7 @@ namespace Dbasic {
 
          try {
             __main_form1.show();
-            __main_table1.HeaderBackColor = System.Drawing.Color.FromArgb(((int)166), ((int)178), ((int)108));
+            __main_table1.HeaderBackColor = System.Drawing.Color.FromArgb(166, 178, 108);
 
             __main_table1.AddCol(typeof(string), "Datum", (int)((80.0 * fixX)), false);
             __main_table1.AddCol(typeof(string), "Stanice", (int)((60.0 * fixX)), false);
@@ -343,7 +343,7 @@ namespace Dbasic {
             // counter.
             while (curVal <= maxVal) {
                var__main_seznam = ((string)__main_table2.GetCell("Flotila", ((int)(var__main_i == "" ? 0.0 : double.Parse(var__main_i, cul))), true));
-               __main_combobox1.Items.Add((object)var__main_seznam);
+               __main_combobox1.Items.Add(var__main_seznam);
                var__main_i = ((curVal + 1)).ToString(cul);
                curVal = (var__main_i == "" ? 0.0 : double.Parse(var__main_i, cul));
             }
