@@ -1,12 +1,5 @@
 using System;
-using System.Windows.Forms;
 using System.IO;
-using System.Drawing.Printing;
-using System.Timers;
-using System.Web;
-using System.Text;
-using Dbasic.EnhancedControls;
-using Microsoft.VisualBasic;
 
 namespace Dbasic
 {

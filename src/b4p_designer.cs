@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Dbasic;
 namespace Dbasic
 {
 	public partial class b4p
