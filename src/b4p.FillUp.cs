@@ -56,7 +56,7 @@ namespace Dbasic
 			// previous reading.
 			var__main_dojezd = ((var__main_tachometr == "" ? 0d : double.Parse(var__main_tachometr, cul)) - (var__main_posledni == "" ? 0d : double.Parse(var__main_posledni, cul))).ToString(cul);
 			__main_label19.Text = var__main_dojezd;
-			};
+			}
 			
 			// Handlers return "" whether they succeed or fail.
 			return "";
